@@ -103,8 +103,7 @@ public class Ads_AppLovin : MonoBehaviour
     {
         // Interstitial Ad Events
         MaxSdkCallbacks.OnInterstitialLoadedEvent       += OnInterstitialLoadedEvent;
-        // Each call to Init_Interstitial adds these handlers again, so after a show attempt with
-        // no ad ready, every later event runs its handler once more per extra call.
+        // Called once, from _Init: each call adds these handlers again.
         MaxSdkCallbacks.OnInterstitialLoadFailedEvent   += OnInterstitialFailedEvent;
         MaxSdkCallbacks.OnInterstitialAdFailedToDisplayEvent += InterstitialFailedToDisplayEvent;
         MaxSdkCallbacks.OnInterstitialHiddenEvent       += OnInterstitialDismissedEvent;
@@ -112,8 +111,8 @@ public class Ads_AppLovin : MonoBehaviour
         LoadInterstitial();
     }
     /// <summary>
-    /// As with interstitials, each call adds the handlers again, so a second call makes a later
-    /// reward run the reward action twice.
+    /// Called once, from _Init: as with interstitials, a second call would add the handlers again
+    /// and run the reward action twice.
     /// </summary>
     public void Init_Rewarded()
     {
@@ -166,7 +165,7 @@ public class Ads_AppLovin : MonoBehaviour
         }
         else
         {
-            Init_Interstitial();
+            LoadInterstitial();
         }
     }
     public bool MY_IsInterstitialReady()
@@ -187,7 +186,7 @@ public class Ads_AppLovin : MonoBehaviour
         }
         else
         {
-            Init_Rewarded();
+            LoadRewardedAd();
         }
     }
     public bool MY_IsRewardedVideoReady()

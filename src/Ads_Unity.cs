@@ -59,20 +59,21 @@ public class Ads_Unity : MonoBehaviour, IUnityAdsInitializationListener, IUnityA
     }
 
     /// <summary>
-    /// Returns true whatever the load state; IsReadyInterstitial holds the real state.
+    /// True once the placement has loaded, until it is shown.
     /// </summary>
     public bool MY_IsInterstitialReady()
     {
-        return true;
+        return IsReadyInterstitial;
     }
 
     public bool MY_IsRewardedVideoReady()
     {
-        return true;
+        return IsReadyRewarded;
     }
     #region Aux
     /// <summary>
-    /// In the Windows editor the iPhone game ID is used so ads can be tried without a device.
+    /// In the Windows editor the iPhone game ID is used so ads can be tried without a device. The
+    /// placements are Unity Ads' default ones of the platform.
     /// </summary>
     private void _Init(string gameID_ANDROID, string gameID_IPHONE)
     {
@@ -80,12 +81,18 @@ public class Ads_Unity : MonoBehaviour, IUnityAdsInitializationListener, IUnityA
         {
             case RuntimePlatform.Android:
                 _gameID = gameID_ANDROID;
+                _interstitialPlacementId = "Interstitial_Android";
+                _rewardedPlacementId = "Rewarded_Android";
                 break;
             case RuntimePlatform.IPhonePlayer:
                 _gameID = gameID_IPHONE;
+                _interstitialPlacementId = "Interstitial_iOS";
+                _rewardedPlacementId = "Rewarded_iOS";
                 break;
             case RuntimePlatform.WindowsEditor:
                 _gameID = gameID_IPHONE;
+                _interstitialPlacementId = "Interstitial_iOS";
+                _rewardedPlacementId = "Rewarded_iOS";
                 break;
             default:
                 Debug.Log("Unsupported platform for AppLovin");

@@ -14,16 +14,31 @@ public class CharacterSpawner : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// Only on the first start: the player at a random spawn point, if there is one, and the
+	/// prisoner at the prison point.
+	/// </summary>
 	[Token(Token = "0x60000E5")]
 	[Address(RVA = "0x372738", Offset = "0x372738", VA = "0x372738")]
 	private void PointRandomiser()
 	{
+		if (FirstStart != 0)
+		{
+			return;
+		}
+		FirstStart = 1;
+		if (SpawnPoints.Length > 0)
+		{
+			Player.transform.position = SpawnPoints[Random.Range(0, SpawnPoints.Length)].transform.position;
+		}
+		Prisoner.transform.position = PrisonPoint.transform.position;
 	}
 
 	[Token(Token = "0x60000E6")]
 	[Address(RVA = "0x372BE0", Offset = "0x372BE0", VA = "0x372BE0")]
 	private void Start()
 	{
+		PointRandomiser();
 	}
 
 	/// <summary>

@@ -1,12 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// All three callbacks are empty, so attaching this changes nothing.
+/// Keeps its object across scene loads.
 /// </summary>
 public class DontDestroy : MonoBehaviour
 {
     private void Awake()
     {
+        DontDestroyOnLoad(gameObject);
     }
 
     private void Start()

@@ -24,14 +24,14 @@ public class ForCamRotate : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // While the button is held, the last origin trails the current one by a frame. Release
-        // resets both, so the next press starts without a jump.
+        // While the button is held, the last origin trails the current one by a frame and the camera
+        // follows it. Release resets both, so the next press starts without a jump.
         if (Input.GetMouseButton(0))
         {
 
             m_LastMouseOrigin = m_MouseOrigin;
             m_MouseOrigin = Input.mousePosition;
-            
+            FollowTarget(Time.deltaTime);
         }
         else
         {

@@ -17,7 +17,7 @@ public class Prisoner : MonoBehaviour
     void Update()
     {
         Vector3 distanceVector = transform.position - target.position;
-        if(distanceVector.x < 0.01f && distanceVector.y < 0.01f&& distanceVector.z < 0.01f)
+        if(distanceVector.magnitude < 0.01f)
         {
             NextWay();
         }

@@ -12,14 +12,29 @@ public class Rotation_Panel : MonoBehaviour, IPointerUpHandler, IPointerDownHand
 
 	public void OnPointerDown(PointerEventData eventData)
 	{
+		isDragging = true;
+		_pointer = eventData;
+		_lastPos = eventData.position;
 	}
 
 	public void OnPointerUp(PointerEventData eventData)
 	{
+		isDragging = false;
+		_pointer = null;
 	}
 
+	/// <summary>
+	/// The turn that the drag made since the last call: how far the pointer moved, x across and
+	/// y up; nothing when not dragging.
+	/// </summary>
 	public Vector3 MY_GetAngle()
 	{
-        return default(Vector3);
+		if (!isDragging)
+		{
+			return Vector3.zero;
+		}
+		_rotateAngle = _pointer.position - _lastPos;
+		_lastPos = _pointer.position;
+		return _rotateAngle;
 	}
 }

@@ -27,6 +27,7 @@ public class SoundSetting : MonoBehaviour
         }
         else if(Sound == 0){
                 Sound = 1;
+                AudioListener.volume = 1;
         }
         // Saved on every toggle, so the choice survives a restart.
         PlayerPrefs.SetInt("Sound",Sound);

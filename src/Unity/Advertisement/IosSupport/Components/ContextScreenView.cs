@@ -11,6 +11,13 @@ namespace Unity.Advertisement.IosSupport.Components
     {
         public event Action sentTrackingAuthorizationRequest;
 
-        public void RequestAuthorizationTracking() { }
+        /// <summary>
+        /// Sends the tracking request, then tells the listeners that it was sent.
+        /// </summary>
+        public void RequestAuthorizationTracking()
+        {
+            ATTrackingStatusBinding.RequestAuthorizationTracking();
+            sentTrackingAuthorizationRequest?.Invoke();
+        }
     }
 }

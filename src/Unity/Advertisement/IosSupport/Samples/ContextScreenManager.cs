@@ -11,6 +11,18 @@ namespace Unity.Advertisement.IosSupport.Samples
         /// </summary>
         public ContextScreenView contextScreenPrefab;
 
-        private void Start() { }
+        /// <summary>
+        /// On iPhone, while the player has not answered the tracking request, the context screen
+        /// shows before it and goes away once the request is sent.
+        /// </summary>
+        private void Start()
+        {
+            if (Application.platform == RuntimePlatform.IPhonePlayer &&
+                ATTrackingStatusBinding.GetAuthorizationTrackingStatus() == ATTrackingStatusBinding.AuthorizationTrackingStatus.NOT_DETERMINED)
+            {
+                ContextScreenView contextScreen = Instantiate(contextScreenPrefab);
+                contextScreen.sentTrackingAuthorizationRequest += () => Destroy(contextScreen.gameObject);
+            }
+        }
     }
 }

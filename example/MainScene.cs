@@ -43,9 +43,6 @@ public static class MainScene
         fight.Head = Make("Head", 0, 1.8f, 0, player);
         fight.Hands.AddComponent<Animator>();
         fight.Head.AddComponent<Animator>();
-        fight.HitBox = Make("HitBox", 0, 1, 1, player, false);
-        fight.Bat = Make("Bat", 0.3f, 1.5f, 0.5f, player);
-        fight.Rake = Make("Rake", -0.3f, 1.5f, 0.5f, player, false);
         var shootBox = player.AddComponent<ShootBoxForEffect>();
         shootBox.ShotEffect = shotEffect;
         shootBox.ShotEffectPivot = Make("ShotEffectPivot", 0, 1.5f, 1, player);
@@ -86,7 +83,7 @@ public static class MainScene
         mainCamera.tag = "MainCamera";
         mainCamera.transform.rotation = Quaternion.LookRotation(new Vector3(0, -10, 10));
         mainCamera.AddComponent<Camera>();
-        var orbit = mainCamera.AddComponent<ForCamRotate>();
+        var orbit = Make("OrbitCamera", 0, 3, -6).AddComponent<ForCamRotate>();
         orbit.Target = player;
         orbit.SliderSens = Make("SensSlider");
         var cameras = Make("CameraSwitch").AddComponent<CameraSwitch>();

@@ -39,7 +39,7 @@ public static class Program
         }
     }
 
-    static void Run(string[] words)
+    public static void Run(string[] words)
     {
         Input.mouseX = Input.mouseY = 0;
         if (Input.mouseHeld && words[0] != "drag")

@@ -5,10 +5,10 @@ using System.Collections.Generic;
 
 namespace UnityEngine.Advertisements
 {
-    public enum UnityAdsInitializationError { UNKNOWN, INTERNAL_ERROR, INVALID_ARGUMENT, AD_BLOCKER_DETECTED }
-    public enum UnityAdsLoadError { INITIALIZE_FAILED, INTERNAL_ERROR, INVALID_ARGUMENT, NO_FILL, TIMEOUT, UNKNOWN }
+    public enum UnityAdsInitializationError { INVALID_ARGUMENT }
+    public enum UnityAdsLoadError { INITIALIZE_FAILED, INVALID_ARGUMENT, NO_FILL, TIMEOUT, UNKNOWN }
     public enum UnityAdsShowError { NOT_INITIALIZED, NOT_READY, VIDEO_PLAYER_ERROR, INVALID_ARGUMENT, NO_CONNECTION, ALREADY_SHOWING, INTERNAL_ERROR, TIMEOUT, INITIALIZE_FAILED, UNKNOWN }
-    public enum UnityAdsShowCompletionState { SKIPPED, COMPLETED, UNKNOWN }
+    public enum UnityAdsShowCompletionState { COMPLETED }
 
     public interface IUnityAdsInitializationListener
     {

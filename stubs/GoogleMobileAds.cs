@@ -9,7 +9,7 @@ namespace GoogleMobileAds.Api
     public enum AdPosition { Top, Bottom, TopLeft, TopRight, BottomLeft, BottomRight, Center }
     public class InitializationStatus { }
     public class AdRequest { }
-    public class Reward { public string Type = "reward"; public double Amount = 1; }
+    public class Reward { }
 
     public class AdSize
     {

@@ -10,7 +10,7 @@ public class MaxSdkBase
 {
     public enum BannerPosition { TopLeft, TopCenter, TopRight, Centered, BottomLeft, BottomCenter, BottomRight }
     public class SdkConfiguration { }
-    public struct Reward { public string Label; public int Amount; }
+    public struct Reward { }
 }
 
 public class MaxSdk : MaxSdkBase
@@ -44,7 +44,7 @@ public class MaxSdk : MaxSdkBase
         }
         Debug.Log("AppLovin shows rewarded " + adUnitId);
         MaxSdkCallbacks.OnRewardedAdDisplayedEvent?.Invoke(adUnitId);
-        MaxSdkCallbacks.OnRewardedAdReceivedRewardEvent?.Invoke(adUnitId, new Reward { Label = "reward", Amount = 1 });
+        MaxSdkCallbacks.OnRewardedAdReceivedRewardEvent?.Invoke(adUnitId, new Reward());
         MaxSdkCallbacks.OnRewardedAdHiddenEvent?.Invoke(adUnitId);
     }
 
@@ -76,12 +76,7 @@ public class MaxSdk : MaxSdkBase
     {
         loaded.Clear();
         bannersShown.Clear();
-        MaxSdkCallbacks.OnSdkInitializedEvent = null;
-        MaxSdkCallbacks.OnInterstitialLoadedEvent = MaxSdkCallbacks.OnInterstitialHiddenEvent = null;
-        MaxSdkCallbacks.OnInterstitialLoadFailedEvent = MaxSdkCallbacks.OnInterstitialAdFailedToDisplayEvent = null;
-        MaxSdkCallbacks.OnRewardedAdLoadedEvent = MaxSdkCallbacks.OnRewardedAdClickedEvent = MaxSdkCallbacks.OnRewardedAdDisplayedEvent = MaxSdkCallbacks.OnRewardedAdHiddenEvent = null;
-        MaxSdkCallbacks.OnRewardedAdLoadFailedEvent = MaxSdkCallbacks.OnRewardedAdFailedToDisplayEvent = null;
-        MaxSdkCallbacks.OnRewardedAdReceivedRewardEvent = null;
+        foreach (var handlers in typeof(MaxSdkCallbacks).GetFields()) handlers.SetValue(null, null);
     }
 }
 

@@ -28,7 +28,6 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.N - b.N);
         public static Vector3 operator -(Vector3 a) => new Vector3(-a.N);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.N * d);
-        public static Vector3 operator *(float d, Vector3 a) => a * d;
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
         public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
     }
@@ -39,7 +38,6 @@ namespace UnityEngine
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y);
-        public override string ToString() => $"({x:0.##}, {y:0.##})";
     }
 
     public struct Quaternion
@@ -74,7 +72,7 @@ namespace UnityEngine
 
     public enum Space { World, Self }
     public enum RuntimePlatform { LinuxPlayer, WindowsEditor, Android, IPhonePlayer }
-    [Flags] public enum RigidbodyConstraints { None = 0, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezeRotation = 112 }
+    [Flags] public enum RigidbodyConstraints { FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezeRotation = 112 }
 
     public class SerializeField : Attribute { }
     public class HideInInspector : Attribute { }
@@ -357,6 +355,7 @@ namespace UnityEngine
         static void Remove(GameObject o)
         {
             objects.Remove(o);
+            o.transform.parent?.children.Remove(o.transform);
             o.destroyed = true;
             o.components.ForEach(c => c.destroyed = true);
             foreach (Transform child in o.transform.children.ToList()) Remove(child.gameObject);

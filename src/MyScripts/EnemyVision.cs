@@ -52,10 +52,10 @@ namespace MyScripts
 			if (Spotted)
 			{
 				Prisoner.transform.LookAt(player);
-				if (!Shot)
-				{
-					Shoot();
-				}
+			}
+			if (See && !Shot)
+			{
+				Shoot();
 			}
 		}
 

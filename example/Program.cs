@@ -150,7 +150,9 @@ public static class Program
     static string Value(object value) => value switch
     {
         null => "null",
-        UnityEngine.Object obj => obj.name ?? obj.GetType().Name,
+        Component component => component.gameObject.name,
+        UnityEngine.Object obj => obj.name,
+        LayerMask mask => mask.value.ToString(),
         string text => text,
         IEnumerable items => "[" + string.Join(", ", items.Cast<object>().Select(Value)) + "]",
         float number => number.ToString("0.##", CultureInfo.InvariantCulture),

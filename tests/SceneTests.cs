@@ -38,7 +38,7 @@ public class SceneTests : Game
     [Fact]
     public void AClickOnASurfacePlacesTheTargetOffItAndAClickOnNothingLeavesIt()
     {
-        Type("mouse 400 300");
+        Type("move Player 10 1 -10", "mouse 400 300");
         Vector3 target = Find("Target").transform.position;
         Assert.Equal(0.5f, target.y, 3);
         Assert.Equal(0, target.x, 3);

@@ -333,7 +333,7 @@ namespace UnityEngine
         internal static void Later(Action answer) => answers.Add(answer);
 
         internal static IEnumerable<T> Live<T>() => Objects.SelectMany(o => o.components.ToList()).OfType<T>()
-            .Where(c => !(c is Behaviour b) || (b.enabled && b.awoken && IsLive(b)));
+            .Where(c => c is Component component && IsLive(component) && (!(c is Behaviour b) || (b.enabled && b.awoken)));
 
         static bool IsLive(Component c) => !c.destroyed && c.gameObject.activeInHierarchy;
         static GameObject Root(GameObject o) => o.transform.parent == null ? o : Root(o.transform.parent.gameObject);

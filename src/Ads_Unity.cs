@@ -238,10 +238,8 @@ public class Ads_Unity : MonoBehaviour, IUnityAdsInitializationListener, IUnityA
     public void OnUnityAdsShowClick(string placementId) { }
     public void OnUnityAdsShowComplete(string placementId, UnityAdsShowCompletionState showCompletionState)
     {
-        // The reward runs for any placement that completes, including interstitials, and is
-        // cleared after, so a completed interstitial with no stored action throws and is logged
-        // below.
-        if (showCompletionState.Equals(UnityAdsShowCompletionState.COMPLETED))
+        // The reward runs only for a completed rewarded placement, and is cleared after.
+        if (placementId == _rewardedPlacementId && showCompletionState.Equals(UnityAdsShowCompletionState.COMPLETED))
         {
             try
             {

@@ -9,9 +9,9 @@ public class CFX_AutoStopLoopedEffect : MonoBehaviour {
     private float timer = 0;
 
     /// <summary>
-    /// Resetting on enable lets a pooled effect run its full time again after reactivation.
+    /// Resetting on enable lets a pooled effect emit for its full time again after reactivation.
     /// </summary>
-    private void OnEnable() { timer = 0; }
+    private void OnEnable() { timer = 0; GetComponent<ParticleSystem>().enableEmission = true; }
 
     void Update() {
         timer += Time.deltaTime;

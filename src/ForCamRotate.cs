@@ -48,10 +48,6 @@ public class ForCamRotate : MonoBehaviour
     public void FollowTarget(float deltaTime)
     {
 
-            float x = m_MouseOrigin.x;
-       
-            float y = _RotatingY > 2 ? m_MouseOrigin.y : 0;
-
             // Tilt follows the mouse only strictly between TiltMin and TiltMax. Otherwise it steps
             // one degree per call, down above 70 and up below.
             _RotatingY = TiltMax > _RotatingY && _RotatingY > TiltMin ? _RotatingY + Input.GetAxis("Mouse Y") * _mouseSensivity : _RotatingY > 70 ? _RotatingY - 1 : _RotatingY + 1;
@@ -61,7 +57,7 @@ public class ForCamRotate : MonoBehaviour
             // A single wrap step: 365 becomes 5, and -10 becomes 350.
             _RotatingX = _RotatingX >= 360 ? _RotatingX - 360 : 0 > _RotatingX ? _RotatingX + 360 : _RotatingX;
 
-        this.transform.rotation = Quaternion.Euler(new Vector3(y, -x, this.transform.rotation.z));
+        this.transform.rotation = Quaternion.Euler(new Vector3(_RotatingY, -_RotatingX, this.transform.eulerAngles.z));
 
     }
     #endregion

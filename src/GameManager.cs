@@ -51,9 +51,11 @@ public class GameManager : MonoBehaviour
         
         if(chosenCharacter == 0){
             Player.GetComponent<Granny>().enabled = true;
+            Player.GetComponent<Grandpa>().enabled = false;
         }
         if(chosenCharacter == 1){
             Player.GetComponent<Grandpa>().enabled = true;
+            Player.GetComponent<Granny>().enabled = false;
         }
     }
 

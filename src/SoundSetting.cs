@@ -9,8 +9,9 @@ public class SoundSetting : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Defaults to 0 when nothing has been saved yet.
+        // Defaults to 0 when nothing has been saved yet; only a saved choice sets the volume.
         Sound = PlayerPrefs.GetInt("Sound",0);
+        AudioListener.volume = PlayerPrefs.GetInt("Sound",1);
     }
 
     // Update is called once per frame

@@ -173,6 +173,9 @@ namespace UnityEngine
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 up => rotation * Vector3.up;
         public Vector3 right => rotation * Vector3.right;
+        // In 0-360: pitch and yaw from the forward axis, roll from the heights of the right and up axes.
+        public Vector3 eulerAngles => new Vector3(Degrees(MathF.Asin(Math.Clamp(-forward.y, -1, 1))), Degrees(MathF.Atan2(forward.x, forward.z)), Degrees(MathF.Atan2(right.y, up.y)));
+        static float Degrees(float radians) => (radians * 180 / MathF.PI + 360) % 360;
 
         // The child keeps its place in the world, and follows its parent from then on.
         public void SetParent(Transform newParent)

@@ -31,12 +31,15 @@ public class MenuTests : Game
     }
 
     [Fact]
-    public void CharacterSelectCloseEnablesGranny()
+    public void CharacterSelectCloseEnablesTheChosenCharacterOnly()
     {
         Type("click Play", "click GrannySelect", "click CharacterSelectClose");
         Assert.False(Find("CharacterSelect").activeSelf);
         Assert.True(Get<Granny>("Player").enabled);
         Assert.True(Get<ThirdPersonMovement_Crouch>("Player").enabled);
+        Type("click RestartOtherCaharcter", "click GrandpaSelect", "click CharacterSelectClose");
+        Assert.True(Get<Grandpa>("Player").enabled);
+        Assert.False(Get<Granny>("Player").enabled);
     }
 
     [Theory]
@@ -95,5 +98,7 @@ public class MenuTests : Game
 
         Type("click LoadMain");
         Assert.Equal(1, Field(Get<SoundSetting>("Sound"), "Sound"));
+        Type("click SoundOnOff", "click ToMenu");
+        Assert.Equal(0, AudioListener.volume);
     }
 }

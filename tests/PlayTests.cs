@@ -28,7 +28,9 @@ public class PlayTests : Game
         Assert.Equal(before, Find("OrbitCamera").transform.rotation);
         Type("drag 30 0");
         Assert.NotEqual(before, Find("OrbitCamera").transform.rotation);
-        Assert.Equal(30 * 4f, Get<ForCamRotate>("OrbitCamera")._RotatingX, 3);
+        var orbit = Get<ForCamRotate>("OrbitCamera");
+        Assert.Equal(30 * 4f, orbit._RotatingX, 3);
+        Assert.Equal((Quaternion.Euler(orbit._RotatingY, -orbit._RotatingX, 0) * Vector3.forward).ToString(), orbit.transform.forward.ToString());
     }
 
     [Fact]

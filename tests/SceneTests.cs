@@ -89,5 +89,9 @@ public class SceneTests : Game
         Assert.False(Get<ParticleSystem>("LoopedEffect").enableEmission);
         Type("wait 8");
         Assert.Null(Find("SoundRandomiser"));
+        Find("LoopedEffect").SetActive(false);
+        Find("LoopedEffect").SetActive(true);
+        Type("wait 0.1");
+        Assert.True(Get<ParticleSystem>("LoopedEffect").enableEmission);
     }
 }

@@ -272,9 +272,9 @@ public class AdsController : MonoBehaviour
     /// <summary>
     /// The parameters match the SceneManager.sceneLoaded callback of a Scene and a LoadSceneMode.
     /// </summary>
-    void _SceneLoaded(UnityEngine.SceneManagement.Scene arg0, UnityEngine.SceneManagement.LoadSceneMode arg1)
+    void _SceneLoaded(Scene scene, LoadSceneMode mode)
     {
-        int index = scenesList.IndexOf(arg0.name);
+        int index = scenesList.IndexOf(scene.name);
         if (!isShowAdsWhenSceneLoaded || _adsServicesCount == 0 || index < 0)
             return;
         if (isShowInterstitialList[index])

@@ -14,17 +14,14 @@ public class PlayerHands : MonoBehaviour
 
     void Update()
     {
-        Vector3 Pos = Target.transform.position;
-
-        Vector3 dir = Pos - Player.transform.position;
+        Vector3 dir = Target.position - Player.transform.position;
         // Zeroing the height keeps the hands turning only around the vertical axis, never tilting
         // up or down.
         dir.y = 0;
         
         // The blend factor scales with frame time, so the turn speed stays roughly the same at any
         // frame rate.
-        var rotation = Quaternion.Slerp( transform.rotation, Quaternion.LookRotation(dir),
+        transform.rotation = Quaternion.Slerp( transform.rotation, Quaternion.LookRotation(dir),
         RotationalDamp * Time.deltaTime);
-        transform.rotation = rotation;
     }
 }

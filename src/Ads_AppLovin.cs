@@ -233,8 +233,7 @@ public class Ads_AppLovin : MonoBehaviour
 
         // Created with new, not AddComponent; the timed reload relies on CorutinaOffscreenEvent
         // working that way.
-        CorutinaOffscreenEvent corutina = new CorutinaOffscreenEvent();
-        corutina.anotherCorrutine(retryDelay, LoadInterstitial);
+        new CorutinaOffscreenEvent().anotherCorrutine(retryDelay, LoadInterstitial);
 
         Debug.Log("Ads: Instertitial, F" + "[ERR:"+errorCode+"]");
     }
@@ -275,8 +274,7 @@ public class Ads_AppLovin : MonoBehaviour
         // Same backoff as interstitials: 2, 4, 8, 16, 32, then 64 seconds at most.
         double retryDelay = Math.Pow(2, Math.Min(6, retryAttempt2));
 
-        CorutinaOffscreenEvent corutina = new CorutinaOffscreenEvent();
-        corutina.anotherCorrutine(retryDelay, LoadRewardedAd);
+        new CorutinaOffscreenEvent().anotherCorrutine(retryDelay, LoadRewardedAd);
 
         Debug.Log("Ads: Rewarded, F" + "[ERR:" + errorCode + "]");
     }

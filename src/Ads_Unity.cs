@@ -134,7 +134,7 @@ public class Ads_Unity : MonoBehaviour, IUnityAdsInitializationListener, IUnityA
     }
     public void OnInitializationFailed(UnityAdsInitializationError error, string message)
     {
-        Debug.Log($"Unity Ads Initialization Failed: {error.ToString()} - {message}");
+        Debug.Log($"Unity Ads Initialization Failed: {error} - {message}");
     }
     #endregion
 
